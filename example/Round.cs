@@ -34,7 +34,7 @@ public class Round
         Eating = Host.Make("Eating1", active: false);
         Host.Add<Anims>(Eating, a => { a.Popup = Coin; a.Parent = Customer; });
 
-        WrongItem = Host.Make("WrongItem");
+        WrongItem = Host.Make("WrongItem", active: false);
         Host.Add<Control>(Host.Make("Control"), c => c.WrongItem = WrongItem);
         Prepared = Host.Make("ad", tag: "Prepared");
         Prepared.transform.position = new Vector3(3.5f, 0, 0);

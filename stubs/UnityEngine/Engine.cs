@@ -13,6 +13,8 @@ namespace UnityEngine
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<GameObject> toDestroy = new List<GameObject>();
         static List<Coroutine> coroutines = new List<Coroutine>();
+        /// <summary>The exceptions the callbacks threw, for the host to read.</summary>
+        public static List<Exception> errors = new List<Exception>();
 
         class Coroutine
         {
@@ -83,6 +85,7 @@ namespace UnityEngine
             catch (Exception e)
             {
                 Debug.Log(e);
+                errors.Add(e);
                 return;
             }
             c.resumeAt = Time.time + ((c.routine.Current as WaitForSeconds)?.seconds ?? 0);
@@ -147,6 +150,7 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 Debug.Log(e.InnerException);
+                errors.Add(e.InnerException);
                 return null;
             }
         }
