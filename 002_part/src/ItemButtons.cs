@@ -426,6 +426,8 @@ public class ItemButtons : MonoBehaviour
     /// </summary>
     public virtual void CheckPosition()
     {
+        bool slotFree = !AppController.IsPositionOne || !AppController.IsPositionTwo || !AppController.IsPositionThree || !AppController.IsPositionFour
+            || !AppController.IsPositionFive || !AppController.IsPositionSix;
         if (!AppController.IsPositionOne)
         {
             RespectiveObjects[0].SetActive(true);
@@ -458,8 +460,7 @@ public class ItemButtons : MonoBehaviour
         }
 
         //make changes in count
-        if (!AppController.IsPositionOne || !AppController.IsPositionTwo || !AppController.IsPositionThree || !AppController.IsPositionFour
-            || !AppController.IsPositionFive || !AppController.IsPositionSix)
+        if (slotFree)
         {
             if (Type == 0)
             {

@@ -156,6 +156,7 @@ public class Control : MonoBehaviour
 				AppController.IsPositionTwo = false;
 				AppController.IsPositionThree = false;
 				AppController.IsPositionFour = false;
+				AppController.IsPositionFive = false;
 				AppController.IsPositionSix = false;
 				
 			} 
