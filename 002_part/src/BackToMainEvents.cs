@@ -54,8 +54,8 @@ public class BackToMainEvents : MonoBehaviour
         else
         {
             AppController.Congrates = true;
-            if (AppController.Coins > PlayerPrefs.GetInt("Score" + AppController.Levels))
-                PlayerPrefs.SetInt("Score" + AppController.Levels, AppController.Coins);
+            if (AppController.Coins > PlayerPrefs.GetInt("Score" + AppController.SelectedLevels))
+                PlayerPrefs.SetInt("Score" + AppController.SelectedLevels, AppController.Coins);
         }
 
         Shutter.SetActive(true);

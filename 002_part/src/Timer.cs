@@ -93,8 +93,8 @@ public class Timer : MonoBehaviour {
 		else
 		{
 		AppController.Congrates = true;
-		if(AppController.Coins>PlayerPrefs.GetInt("Score"+AppController.Levels))
-		PlayerPrefs.SetInt("Score"+AppController.Levels,AppController.Coins);
+		if(AppController.Coins>PlayerPrefs.GetInt("Score"+AppController.SelectedLevels))
+		PlayerPrefs.SetInt("Score"+AppController.SelectedLevels,AppController.Coins);
 		}
 		
 		GameOverTexts[0].SetActive(true);
