@@ -1,0 +1,97 @@
+using UnityEngine;
+using Xunit;
+
+public class PauseTests : Scene
+{
+    [Fact]
+    public void J13_PauseResumeRetryAndHome()
+    {
+        Host.Basics();
+        Application.loadedLevel = 2;
+        Host.Add<GamePlaySound>(Host.Make("SoundObject"));
+        GameObject dialog = Host.Make("PauseDialog", active: false);
+        DialogBtns[] buttons = new DialogBtns[3];
+        for (int type = 0; type <= 2; type++)
+            buttons[type] = Host.Add<DialogBtns>(Host.Button("Dialog" + type, 2 * type, 0), d => d.PauseDialog = dialog);
+        buttons[1].btnType = 1;
+        buttons[2].btnType = 2;
+        Engine.Step(0.1f);
+        AppController.Coins = 50;
+
+        Host.Tap(0, 0);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(AppController.IsPaused && dialog.activeSelf);
+        Host.Tap(2, 0);
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(AppController.IsPaused || dialog.activeSelf);
+        Host.Tap(0, 0);
+        buttons[0].ClickPlay();
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(AppController.IsPaused || dialog.activeSelf);
+
+        Host.Tap(0, 0);
+        Host.Tap(4, 0);
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Null(GameObject.Find("SoundObject"));
+        Assert.False(GamePlaySound.AudioBegin);
+        Assert.Equal(0, AppController.Coins);
+        Assert.False(AppController.IsPaused);
+        Assert.Equal(1, Time.timeScale);
+
+        Host.Basics();
+        Host.Add<AudioSource>(Host.Add<DialogBtns>(Host.Button("Home", 0, 0), d => d.btnType = 3).gameObject);
+        Engine.Step(0.1f);
+        Host.Tap(0, 0);
+        Assert.Equal(1, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void PauseFreezesTheClocksUntilResumed()
+    {
+        Host.Basics();
+        AppController.Telephone = 3;
+        GameObject popup = Host.Make("PausePopup", active: false), timed = Host.Make("Timed", active: false);
+        Host.Add<StoreBTns>(Host.Button("Pause", 0, 0), b => { b.btnType = 2; b.Type = 15; b.RespectivePopup = popup; });
+        Host.Add<StoreBTns>(Host.Button("Resume", 2, 0, popup), b => { b.btnType = 3; b.RespectivePopup = popup; });
+        Host.Add<LoadTimer>(timed, l => l.Type = 0);
+        Engine.Step(0.1f);
+
+        Host.Tap(0, 0);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(AppController.IsPaused && popup.activeSelf);
+        Assert.True(GameObject.Find("ClickObj").GetComponent<AudioSource>().isPlaying);
+        timed.SetActive(true);
+        Frames(10);
+        Assert.Equal(10, AppController.Cone1);
+
+        Host.Tap(2, 0);
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(AppController.IsPaused || popup.activeSelf);
+        Frames(3);
+        Assert.Equal(20, AppController.Cone1);
+    }
+
+    [Fact]
+    public void PauseButtonsDoNothingAfterGameOverAndBackLeavesThePause()
+    {
+        Host.Basics();
+        GameObject popup = Host.Make("PausePopup", active: false), recipes = Host.Make("Recipes", active: false);
+        Host.Add<StoreBTns>(Host.Button("Pause", 0, 0), b => { b.btnType = 2; b.RespectivePopup = popup; });
+        Host.Add<RecipeeButtons>(Host.Button("RecipePause", 2, 0), r => { r.btnType = 1; r.Next = recipes; });
+        GameEndEvents back = Host.Add<GameEndEvents>(Host.Make("End"), g => g.popup = recipes);
+        Engine.Step(0.1f);
+        AppController.GameOver = true;
+        Host.Tap(0, 0);
+        Host.Tap(2, 0);
+        Assert.False(AppController.IsPaused || popup.activeSelf || recipes.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+
+        AppController.GameOver = false;
+        Host.Tap(2, 0);
+        Assert.True(AppController.IsPaused && recipes.activeSelf);
+        Time.timeScale = 0;
+        back.Back();
+        Assert.False(AppController.IsPaused || recipes.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+    }
+}
