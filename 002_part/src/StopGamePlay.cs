@@ -4,7 +4,7 @@ using UnityEngine;
 public class StopGamePlay : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Awake () {
-		GameObject GamePlayM = GameObject.Find("GamePlayM");
+		GameObject GamePlayM = GameObject.Find("SoundObject");
 			if(GamePlayM) { GamePlaySound.AudioBegin = false; Destroy(GamePlayM);}
 	}
 	
