@@ -45,11 +45,10 @@ namespace UnityEngine
                 Call(b, "Update");
             foreach (Coroutine c in coroutines.ToList())
             {
-                coroutines.Remove(c);
+                if (!c.owner || Time.time >= c.resumeAt)
+                    coroutines.Remove(c);
                 if (c.owner && Time.time >= c.resumeAt)
                     Resume(c);
-                else if (c.owner)
-                    coroutines.Add(c);
             }
             EndFrame();
         }
@@ -118,7 +117,7 @@ namespace UnityEngine
         /// stops.</summary>
         internal static void Sync(Behaviour b)
         {
-            if (b.gameObject.activeInHierarchy && b.enabled)
+            if (b.gameObject.activeInHierarchy)
             {
                 if (!b.awake)
                 {

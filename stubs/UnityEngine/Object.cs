@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public virtual string name { get; set; }
+        public string name { get; set; }
 
         internal virtual bool IsAlive => true;
 
@@ -139,7 +139,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
         internal override bool IsAlive => gameObject;
 
         public T GetComponent<T>()
@@ -162,7 +161,6 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
         internal bool live, awake, on, started;
 
         internal override Component CloneFor(GameObject copy)
