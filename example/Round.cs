@@ -31,6 +31,7 @@ public class Round
         Host.Add<AudioSource>(Coin.transform.parent.gameObject);
         TargetBar = Host.Add<Image>(Host.Make("TargetBar"));
         Host.Add<CatchCoins>(Coin, c => { c.btnType = 0; c.TargetBar = TargetBar; c.RespectiveAnim = Host.Make("CoinAnim", active: false); });
+        Host.Add<Anims>(Coin.GetComponent<CatchCoins>().RespectiveAnim);
         Eating = Host.Make("Eating1", active: false);
         Host.Add<Anims>(Eating, a => { a.Popup = Coin; a.Parent = Customer; });
 

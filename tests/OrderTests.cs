@@ -107,6 +107,10 @@ public class OrderTests : Scene
         Assert.Equal(35f / 300, round.TargetBar.fillAmount, 5);
         Assert.False(round.Coin.activeSelf);
         Assert.True(round.Coin.transform.parent.GetComponent<AudioSource>().isPlaying);
+        GameObject flyingCoin = round.Coin.GetComponent<CatchCoins>().RespectiveAnim;
+        Assert.True(flyingCoin.activeSelf);
+        flyingCoin.GetComponent<Anims>().ExpressDeliverAnim();
+        Assert.False(flyingCoin.activeSelf);
     }
 
     [Fact]
@@ -133,7 +137,7 @@ public class OrderTests : Scene
         AppController.IsCoinMachine = true;
         Start();
         Assert.True(round.CoinsMachine.activeSelf);
-        round.Stars[2].SetActive(false);
+        Host.Add<Anims>(round.Order, a => a.Stars = round.Stars).StarThree();
         Serve();
         Assert.Equal(2, AppController.Stars1);
         Assert.Equal(25, AppController.Coins);
