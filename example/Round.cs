@@ -9,9 +9,9 @@ using UnityEngine.UI;
 public class Round
 {
     public const float ConeX = -6, ScoopX = -4, MakeX = 0, ButtonY = -3, CoinX = 5, CoinY = 1;
-    public GameObject Customer, Order, Wanted, Eating, Coin, Prepared, WrongItem, CoinsMachine;
+    public GameObject Customer, Order, Wanted, Eating, Coin, CoinsMachine;
     public GameObject[] ConeSlots, ScoopSlots, Stars;
-    public ItemButtons ConeButton, ScoopButton, MakeButton;
+    public ItemButtons ConeButton, ScoopButton;
     public Image TargetBar;
 
     public Round()
@@ -35,11 +35,11 @@ public class Round
         Eating = Host.Make("Eating1", active: false);
         Host.Add<Anims>(Eating, a => { a.Popup = Coin; a.Parent = Customer; });
 
-        WrongItem = Host.Make("WrongItem", active: false);
-        Host.Add<Control>(Host.Make("Control"), c => c.WrongItem = WrongItem);
-        Prepared = Host.Make("ad", tag: "Prepared");
-        Prepared.transform.position = new Vector3(3.5f, 0, 0);
-        Host.Add<MovePreparedItems>(Prepared, m => { m.Pos1Stars = Stars; m.RespectiveEating = new[] { Eating }; });
+        GameObject wrongItem = Host.Make("WrongItem", active: false);
+        Host.Add<Control>(Host.Make("Control"), c => c.WrongItem = wrongItem);
+        GameObject prepared = Host.Make("ad", tag: "Prepared");
+        prepared.transform.position = new Vector3(3.5f, 0, 0);
+        Host.Add<MovePreparedItems>(prepared, m => { m.Pos1Stars = Stars; m.RespectiveEating = new[] { Eating }; });
 
         GameObject[] arrows = { Host.Make("Arrow") };
         Host.Add<Animator>(arrows[0]);
@@ -47,8 +47,9 @@ public class Round
         ScoopSlots = Host.Many("d", 6, tag: "PlacedObjects");
         ScoopButton = Ingredient("Scoop1", ScoopX, 3, ScoopSlots, arrows, null);
         ConeButton = Ingredient("Cone1", ConeX, 0, ConeSlots, arrows, ScoopButton.gameObject);
-        MakeButton = Host.Add<ItemButtons>(Host.Button("Make", MakeX, ButtonY), b => { b.btnType = 2; b.RespectiveObject = Host.Make("Making", active: false); });
-        Host.Add<AudioSource>(MakeButton.gameObject);
+        GameObject make = Host.Button("Make", MakeX, ButtonY);
+        Host.Add<ItemButtons>(make, b => { b.btnType = 2; b.RespectiveObject = Host.Make("Making", active: false); });
+        Host.Add<AudioSource>(make);
     }
 
     static ItemButtons Ingredient(string name, float x, int type, GameObject[] slots, GameObject[] arrows, GameObject next)
