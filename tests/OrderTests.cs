@@ -53,10 +53,14 @@ public class OrderTests : Scene
     }
 
     [Fact]
-    public void UnknownRecipeGivesWrongItemAndAPalletMakesItInOneSecond()
+    public void EmptyOrUnknownRecipeGivesWrongItemAndAPalletMakesItInOneSecond()
     {
         AppController.Pallet = 1;
         Start();
+        Make(1.5f);
+        GameObject empty = GameObject.Find("WrongItem");
+        Assert.NotNull(empty);
+        empty.SetActive(false);
         Host.Tap(Round.ScoopX, Round.ButtonY);
         Host.Tap(Round.ScoopX, Round.ButtonY);
         Make(1.5f);

@@ -16,7 +16,7 @@ public class Control : MonoBehaviour
 	// WrongItem
 	public GameObject WrongItem;
 	// String
-	private string ObjName;
+	private string ObjName = string.Empty;
 	private char[] sName;
 	
 	// Use this for initialization
