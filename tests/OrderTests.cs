@@ -127,8 +127,6 @@ public class OrderTests : Scene
             AppController.IsPaused = paused;
             AppController.Coins = 0;
             round.Coin.SetActive(true);
-            // A coin hidden by its own tap misses that touch's end, so its next tap only ends it.
-            Host.Tap(Round.CoinX, Round.CoinY);
             Host.Tap(Round.CoinX, Round.CoinY);
             Assert.Equal(pay, AppController.Coins);
             Assert.Equal(paused, round.Coin.activeSelf);

@@ -15,6 +15,13 @@ public class CatchCoins : MonoBehaviour
     {
     }
 
+    // A coin hides itself on the frame its touch begins and never sees that touch end, so the
+    // flag is cleared when it is shown again.
+    public virtual void OnEnable()
+    {
+        detected = false;
+    }
+
     // Update is called once per frame
     public virtual void Update()
     {
