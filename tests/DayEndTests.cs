@@ -40,8 +40,9 @@ public class DayEndTests : Scene
         AppController.TargetCoins = 350;
         AppController.Coins = 400;
         AppController.TotalCoins = 900;
-        Timer();
+        Timer timer = Timer();
         Host.Add<DialogBtns>(Host.Button("Next", 0, 0, won), d => d.btnType = 4);
+        Host.Add<DialogBtns>(Host.Button("DayList", 2, 0, won), d => { d.btnType = 5; d.DaysPopup = Host.Make("Days"); d.Texts = timer.GameOverTexts; });
         Ticks(179);
         Assert.False(AppController.Congrates || won.activeSelf);
         Ticks(2);
@@ -53,6 +54,10 @@ public class DayEndTests : Scene
         Assert.Null(GameObject.Find("SoundObject"));
         Assert.Equal(0, Time.timeScale);
 
+        Host.Tap(2, 0);
+        Frames(1);
+        Assert.False(AppController.GameOver || lost.activeSelf);
+        Assert.DoesNotContain(timer.GameOverTexts, t => t.activeSelf);
         Host.Tap(0, 0);
         Assert.Equal(2, AppController.Levels);
         Assert.Equal(1, AppController.SelectedLevels);

@@ -80,6 +80,8 @@ public class Timer : MonoBehaviour {
 		Closed_Shutter[1].SetActive(true);
 		CharacterScriptObj.SetActive(false);
 		CurTime = 0;
+		// Moving past 180 runs this block once, even when the day's end stops the clock at 180.
+		seconds++;
 	}
 	
 	// The round only ends after time is up and every position, coin and eating object is inactive.
