@@ -46,6 +46,20 @@ public class PauseTests : Scene
     }
 
     [Fact]
+    public void RetryDuringAMakeStartsTheNewRoundReadyForIngredients()
+    {
+        new Round();
+        Application.loadedLevel = 2;
+        Host.Add<DialogBtns>(Host.Button("Retry", 6, 3), d => d.btnType = 2);
+        Engine.Step(0.1f);
+        Host.Tap(Round.MakeX, Round.ButtonY);
+        Host.Tap(6, 3);
+        Round round = new Round();
+        Host.Tap(Round.ConeX, Round.ButtonY);
+        Assert.True(round.ConeSlots[0].activeSelf);
+    }
+
+    [Fact]
     public void PauseFreezesTheClocksUntilResumed()
     {
         Host.Basics();

@@ -51,6 +51,7 @@ public class AppController : MonoBehaviour
         Congrates = false;
         IsMaking = false;
         IsCheck = false;
+        ItemButtons.MakingAnim = false;
 
         CandyPos1 = false;
         CandyPos2 = false;
