@@ -43,6 +43,11 @@ public class DayEndTests : Scene
         Timer timer = Timer();
         Host.Add<DialogBtns>(Host.Button("Next", 0, 0, won), d => d.btnType = 4);
         Host.Add<DialogBtns>(Host.Button("DayList", 2, 0, won), d => { d.btnType = 5; d.DaysPopup = Host.Make("Days"); d.Texts = timer.GameOverTexts; });
+        GameObject recipes = Host.Make("RecipeBook", active: false);
+        Host.Add<RecipeeButtons>(Host.Button("RecipePause", 4, 0), r => { r.btnType = 1; r.Next = recipes; });
+        Host.Tap(4, 0);
+        Ticks(10);
+        Host.Add<GameEndEvents>(Host.Make("End"), g => g.popup = recipes).Back();
         Ticks(179);
         Assert.False(AppController.Congrates || won.activeSelf);
         Ticks(2);

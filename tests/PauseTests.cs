@@ -83,6 +83,22 @@ public class PauseTests : Scene
         Assert.False(AppController.IsPaused || popup.activeSelf);
         Frames(3);
         Assert.Equal(20, AppController.Cone1);
+
+        // The recipe book pauses without stopping time; the clocks wait for it to close.
+        GameObject recipes = Host.Make("Recipes", active: false), order = Host.Make("Order", active: false);
+        GameObject[] stars = Host.Many("Star", 3, order);
+        Host.Add<StarsTimer>(order, t => { t.Type = 1; t.Stars = stars; });
+        Host.Add<RecipeeButtons>(Host.Button("RecipePause", 4, 0), r => { r.btnType = 1; r.Next = recipes; });
+        Host.Tap(4, 0);
+        timed.SetActive(true);
+        order.SetActive(true);
+        Ticks(25);
+        Assert.Equal(20, AppController.Cone1);
+        Assert.True(stars[0].activeSelf);
+        Host.Add<GameEndEvents>(Host.Make("End"), g => g.popup = recipes).Back();
+        Ticks(20);
+        Assert.Equal(30, AppController.Cone1);
+        Assert.False(stars[0].activeSelf);
     }
 
     [Fact]

@@ -35,9 +35,8 @@ public class LoadTimer : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update()
     {
-        // As in StarsTimer, the || means the countdown stops only when game over and paused are
-        // both set.
-        if (!AppController.GameOver || !AppController.IsPaused)
+        // As in StarsTimer, the countdown stops when the game is over or paused.
+        if (!AppController.GameOver && !AppController.IsPaused)
         {
             if (CurTime <= EndTime)
                 CurTime += 1 * Time.deltaTime;

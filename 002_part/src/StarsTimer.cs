@@ -27,8 +27,8 @@ public class StarsTimer : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        // Because of the ||, the clock stops only when GameOver and IsPaused are both true.
-        if (!AppController.GameOver || !AppController.IsPaused)
+        // The clock stops when GameOver or IsPaused is true.
+        if (!AppController.GameOver && !AppController.IsPaused)
         {
             if (CurTime <= EndTime)
                 CurTime += 1 * Time.deltaTime;

@@ -63,7 +63,7 @@ public class Timer : MonoBehaviour {
 	if(!(Bar.fillAmount>=1))
 	Bar.fillAmount=Bar.fillAmount+(float)(0.0055555557) * Time.deltaTime;
 	
-	if(!(AppController.GameOver)||!(AppController.IsPaused))
+	if(!(AppController.GameOver)&&!(AppController.IsPaused))
 	{
 		if(!(CurTime<=EndTime)) {
 			seconds++;
