@@ -113,6 +113,15 @@ public class ServiceTests : Scene
     }
 
     [Fact]
+    public void AnInterstitialAskedForAtSceneStartShowsOnceTheFirstOneLoads()
+    {
+        Splash(false);
+        Menu();
+        Host.Add<ShowAds>(Host.Make("ShowAds"));
+        Assert.True(Host.RunUntil(() => InterstAdmob.interstitial != null && InterstAdmob.interstitial.shown, 6));
+    }
+
+    [Fact]
     public void WithNoAdsBoughtNoAdShows()
     {
         Splash(true);

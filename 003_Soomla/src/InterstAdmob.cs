@@ -34,7 +34,8 @@ public class InterstAdmob : MonoBehaviour
 	        this.RequestInterstitial();
             AppController.InterstitialCall = false;
 	    }
-	    if (AppController.InterstitialShow)
+	    // A show asked for before the first request waits for it.
+	    if (AppController.InterstitialShow && interstitial != null)
 	    {
 	        Debug.Log(interstitial.IsLoaded());
 				if(interstitial.IsLoaded() == true)
