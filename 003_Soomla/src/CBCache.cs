@@ -34,6 +34,7 @@ public class CBCache : MonoBehaviour
 				{
 					// Show Interstitial Ad
 					Chartboost.showInterstitial(CBLocation.Default);
+					AdsCached = false;
 					AppController.ShowCB = false;
 					AppController.CacheCB = true;
 				}

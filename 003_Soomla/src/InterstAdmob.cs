@@ -73,7 +73,9 @@ public class InterstAdmob : MonoBehaviour
 		// Live Application ID
 		string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 		
-		// creating an interstitial.
+		// creating an interstitial, after releasing the last one.
+		if (interstitial != null)
+			interstitial.Destroy ();
 		interstitial = new InterstitialAd (adUnitId);
 		
 		// Called When An Ad Finished Loading

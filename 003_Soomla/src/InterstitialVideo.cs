@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public class InterstitialVideo : MonoBehaviour {
+	static bool configured;
 	
 	// Use this for initialization
 	public void Start (){
@@ -11,6 +12,9 @@ public class InterstitialVideo : MonoBehaviour {
 	public void InitializeVideo ()
 	{
 		//AdColony initialization, needs to be called once in a session AND before playing any ads.
+		if (configured)
+			return;
+		configured = true;
 		AdColony.Configure("version:1.0.7,store:google", "YOUR_ADCOLONY_APP_ID", new string[]{"YOUR_ADCOLONY_ZONE_ID", "", ""});
 	}
 	public void Update ()
