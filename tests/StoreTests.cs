@@ -26,16 +26,16 @@ public class StoreTests : Scene
         Assert.True(buy.activeSelf && !items.activeSelf);
         Host.Tap(2, 0);
         Assert.Equal(20, AppController.Cone1);
-        Assert.Equal(84, AppController.TotalCoins);
-        Assert.Equal(84, AppController.Coins);
+        Assert.Equal(94, AppController.TotalCoins);
+        Assert.Equal(94, AppController.Coins);
         Assert.True(items.activeSelf && !buy.activeSelf);
         Assert.Equal("20", cones.text);
-        Assert.Equal("84", coins.text);
+        Assert.Equal("94", coins.text);
 
         timed.SetActive(true);
         Ticks(4);
         Assert.Equal(16, AppController.Scoop1);
-        Assert.Equal(74, AppController.Coins);
+        Assert.Equal(84, AppController.Coins);
         Assert.False(timed.activeSelf);
 
         AppController.Levels = 2;

@@ -222,12 +222,6 @@ public class StoreBTns : MonoBehaviour
 
 						Popup.SetActive (false);
 						RespectivePopup.SetActive (true);
-
-						// A flat 10 more is charged on top of the item price, so a Type 0 cone
-						// costs 6 + 10 = 16 here.
-						AppController.TotalCoins-=10;
-
-						AppController.Coins -= 10;
                     }
 
 					if(btnType == 2)
