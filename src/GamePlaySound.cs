@@ -21,7 +21,7 @@ public class GamePlaySound : MonoBehaviour {
 				SoundSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 				SoundSource.loop = true;
 				SoundSource.clip = SoundClip;
-				SoundSource.volume = (float)0.4;
+				SoundSource.volume = 0.4f;
 				SoundSource.Play();
 				AudioBegin = true;
 			}

@@ -67,7 +67,7 @@ public class MenuButton : MonoBehaviour {
 
 			// detected stops the same touch from firing twice until it ends.
 			if(Input.GetTouch(0).phase==TouchPhase.Began && !detected) {
-                if(((Collider2D)GetComponent<Collider2D> ()) == Physics2D.OverlapPoint (mousePos2D)) {
+                if(GetComponent<Collider2D> () == Physics2D.OverlapPoint (mousePos2D)) {
 					
 					if(btnType==(1)) 
 					{

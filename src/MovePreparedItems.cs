@@ -38,16 +38,16 @@ public class MovePreparedItems : MonoBehaviour
                     AppController.Stars4 = 3;
                     if (AppController.IsCoinMachine)
                     {
-                        AppController.Coins = (int)(AppController.Coins + AppController.ScoreToIncrease);
-                        AppController.TotalCoins = (int)(AppController.TotalCoins + AppController.ScoreToIncrease);
+                        AppController.Coins = AppController.Coins + AppController.ScoreToIncrease;
+                        AppController.TotalCoins = AppController.TotalCoins + AppController.ScoreToIncrease;
                     }
                 }
                 else if (Pos4Stars[1].activeInHierarchy)
                 {
                     if (AppController.IsCoinMachine)
                     {
-                        AppController.Coins = (int)(AppController.Coins + (AppController.ScoreToIncrease - 10));
-                        AppController.TotalCoins = (int)(AppController.TotalCoins + (AppController.ScoreToIncrease - 10));
+                        AppController.Coins = AppController.Coins + (AppController.ScoreToIncrease - 10);
+                        AppController.TotalCoins = AppController.TotalCoins + (AppController.ScoreToIncrease - 10);
                     }
 
                     AppController.Stars4 = 2;
@@ -56,8 +56,8 @@ public class MovePreparedItems : MonoBehaviour
                 {
                     if (AppController.IsCoinMachine)
                     {
-                        AppController.Coins = (int)(AppController.Coins + (AppController.ScoreToIncrease - 20));
-                        AppController.TotalCoins = (int)(AppController.TotalCoins + (AppController.ScoreToIncrease - 20));
+                        AppController.Coins = AppController.Coins + (AppController.ScoreToIncrease - 20);
+                        AppController.TotalCoins = AppController.TotalCoins + (AppController.ScoreToIncrease - 20);
                     }
                     AppController.Stars4 = 1;
                 }
@@ -88,8 +88,8 @@ public class MovePreparedItems : MonoBehaviour
                             AppController.Stars3 = 3;
                             if (AppController.IsCoinMachine)
                             {
-                                AppController.Coins = (int)(AppController.Coins + AppController.ScoreToIncrease);
-                                AppController.TotalCoins = (int)(AppController.TotalCoins + AppController.ScoreToIncrease);
+                                AppController.Coins = AppController.Coins + AppController.ScoreToIncrease;
+                                AppController.TotalCoins = AppController.TotalCoins + AppController.ScoreToIncrease;
                             }
 
                         }
@@ -98,8 +98,8 @@ public class MovePreparedItems : MonoBehaviour
                             AppController.Stars3 = 2;
                             if (AppController.IsCoinMachine)
                             {
-                                AppController.Coins = (int)(AppController.Coins + (AppController.ScoreToIncrease - 10));
-                                AppController.TotalCoins = (int)(AppController.TotalCoins + (AppController.ScoreToIncrease - 10));
+                                AppController.Coins = AppController.Coins + (AppController.ScoreToIncrease - 10);
+                                AppController.TotalCoins = AppController.TotalCoins + (AppController.ScoreToIncrease - 10);
                             }
                         }
                         else if (Pos3Stars[0].activeInHierarchy)
@@ -107,8 +107,8 @@ public class MovePreparedItems : MonoBehaviour
                             AppController.Stars3 = 1;
                             if (AppController.IsCoinMachine)
                             {
-                                AppController.Coins = (int)(AppController.Coins + (AppController.ScoreToIncrease - 20));
-                                AppController.TotalCoins = (int)(AppController.TotalCoins + (AppController.ScoreToIncrease - 20));
+                                AppController.Coins = AppController.Coins + (AppController.ScoreToIncrease - 20);
+                                AppController.TotalCoins = AppController.TotalCoins + (AppController.ScoreToIncrease - 20);
                             }
                         }
 
@@ -133,8 +133,8 @@ public class MovePreparedItems : MonoBehaviour
                             AppController.Stars2 = 3;
                             if (AppController.IsCoinMachine)
                             {
-                                AppController.Coins = (int)(AppController.Coins + AppController.ScoreToIncrease);
-                                AppController.TotalCoins = (int)(AppController.TotalCoins + AppController.ScoreToIncrease);
+                                AppController.Coins = AppController.Coins + AppController.ScoreToIncrease;
+                                AppController.TotalCoins = AppController.TotalCoins + AppController.ScoreToIncrease;
                             }
                         }
                         else if (Pos2Stars[1].activeInHierarchy)
@@ -142,8 +142,8 @@ public class MovePreparedItems : MonoBehaviour
                             AppController.Stars2 = 2;
                             if (AppController.IsCoinMachine)
                             {
-                                AppController.Coins = (int)(AppController.Coins + (AppController.ScoreToIncrease - 10));
-                                AppController.TotalCoins = (int)(AppController.TotalCoins + (AppController.ScoreToIncrease - 10));
+                                AppController.Coins = AppController.Coins + (AppController.ScoreToIncrease - 10);
+                                AppController.TotalCoins = AppController.TotalCoins + (AppController.ScoreToIncrease - 10);
                             }
                         }
                         else if (Pos2Stars[0].activeInHierarchy)
@@ -151,8 +151,8 @@ public class MovePreparedItems : MonoBehaviour
                             AppController.Stars2 = 1;
                             if (AppController.IsCoinMachine)
                             {
-                                AppController.Coins = (int)(AppController.Coins + (AppController.ScoreToIncrease - 20));
-                                AppController.TotalCoins = (int)(AppController.TotalCoins + (AppController.ScoreToIncrease - 20));
+                                AppController.Coins = AppController.Coins + (AppController.ScoreToIncrease - 20);
+                                AppController.TotalCoins = AppController.TotalCoins + (AppController.ScoreToIncrease - 20);
                             }
                         }
 
@@ -177,8 +177,8 @@ public class MovePreparedItems : MonoBehaviour
                             AppController.Stars1 = 3;
                             if (AppController.IsCoinMachine)
                             {
-                                AppController.Coins = (int)(AppController.Coins + AppController.ScoreToIncrease);
-                                AppController.TotalCoins = (int)(AppController.TotalCoins + AppController.ScoreToIncrease);
+                                AppController.Coins = AppController.Coins + AppController.ScoreToIncrease;
+                                AppController.TotalCoins = AppController.TotalCoins + AppController.ScoreToIncrease;
                             }
                         }
                         else if (Pos1Stars[1].activeInHierarchy)
@@ -186,8 +186,8 @@ public class MovePreparedItems : MonoBehaviour
                             AppController.Stars1 = 2;
                             if (AppController.IsCoinMachine)
                             {
-                                AppController.Coins = (int)(AppController.Coins + (AppController.ScoreToIncrease - 10));
-                                AppController.TotalCoins = (int)(AppController.TotalCoins + (AppController.ScoreToIncrease - 10));
+                                AppController.Coins = AppController.Coins + (AppController.ScoreToIncrease - 10);
+                                AppController.TotalCoins = AppController.TotalCoins + (AppController.ScoreToIncrease - 10);
                             }
 
                         }
@@ -196,8 +196,8 @@ public class MovePreparedItems : MonoBehaviour
                             AppController.Stars1 = 1;
                             if (AppController.IsCoinMachine)
                             {
-                                AppController.Coins = (int)(AppController.Coins + (AppController.ScoreToIncrease - 20));
-                                AppController.TotalCoins = (int)(AppController.TotalCoins + (AppController.ScoreToIncrease - 20));
+                                AppController.Coins = AppController.Coins + (AppController.ScoreToIncrease - 20);
+                                AppController.TotalCoins = AppController.TotalCoins + (AppController.ScoreToIncrease - 20);
                             }
                         }
 

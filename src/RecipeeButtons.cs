@@ -41,7 +41,7 @@ public class RecipeeButtons : MonoBehaviour
 		if (Input.touchCount == 1) 
 		{
 			Vector3 v = Camera.main.ScreenToWorldPoint (Input.GetTouch(0).position);
-			Vector2 touchPos = new Vector2((float)v.x, (float)v.y);
+			Vector2 touchPos = new Vector2(v.x, v.y);
 			
 			if (Input.GetTouch (0).phase == TouchPhase.Began && !detected) 
 			{

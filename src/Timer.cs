@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 
 [System.Serializable]
 public class Timer : MonoBehaviour {
@@ -61,7 +60,7 @@ public class Timer : MonoBehaviour {
 	public virtual void Update () {
 	// 0.0055555557 is about 1/180, so the bar fills in about 180 s, the same length as the round.
 	if(!(Bar.fillAmount>=1))
-	Bar.fillAmount=Bar.fillAmount+(float)(0.0055555557) * Time.deltaTime;
+	Bar.fillAmount=Bar.fillAmount+0.0055555557f * Time.deltaTime;
 	
 	if(!(AppController.GameOver)&&!(AppController.IsPaused))
 	{
@@ -103,7 +102,7 @@ public class Timer : MonoBehaviour {
 		GameOverTexts[1].SetActive(true);
 		GameOverTexts[2].SetActive(true);
 		Shutter.SetActive(true);
-		for(int i=0;i<((Array)texts).Length;i++)
+		for(int i=0;i<texts.Length;i++)
 		{
 			texts[i].SetActive(false);
 		}
@@ -150,11 +149,11 @@ public class Timer : MonoBehaviour {
 	/// </summary>
 	public virtual  bool CheckToEndGame (GameObject[] Items) {
 		
-		for(int i=0;i<((Array)Items).Length;i++) {
+		for(int i=0;i<Items.Length;i++) {
 			if(Items[i].activeInHierarchy) 
 			{Iterator = 0;break;}
 			Iterator++;
-			if(Iterator==((Array)Items).Length) 
+			if(Iterator==Items.Length) 
 			{Iterator=0;return (true);}
 		}
 		return (false);

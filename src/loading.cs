@@ -6,7 +6,7 @@ public class loading : MonoBehaviour {
 	// Use this for initialization
 	public virtual IEnumerator Start () {
 		// The splash stays up for 6 seconds, then scene 1 loads.
-		yield return new WaitForSeconds((float)(6));
+		yield return new WaitForSeconds(6);
 		Application.LoadLevel(1);
 	}
 }
