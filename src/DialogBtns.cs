@@ -45,19 +45,12 @@ public class DialogBtns : MonoBehaviour
                 // If the finger is on the object
                 if ((GetComponent<Collider2D>() == Physics2D.OverlapPoint(touchPos)))
                 {
-                    {
-                        // The button shrinks to 0.9 while pressed and returns to 1 on release,
-                        // which is its tap feedback.
-                        float f = 0.9f;
-                        float _z = f;
-                        float _y = f;
-                        Vector3 tempVar = gameObject.transform.localScale;
-                        tempVar.x = _z;
-                        gameObject.transform.localScale = tempVar;
-                        Vector3 tempVar2 = gameObject.transform.localScale;
-                        tempVar2.y = _y;
-                        gameObject.transform.localScale = tempVar2;
-                    }
+                    // The button shrinks to 0.9 while pressed and returns to 1 on release,
+                    // which is its tap feedback.
+                    Vector3 scale = gameObject.transform.localScale;
+                    scale.x = 0.9f;
+                    scale.y = 0.9f;
+                    gameObject.transform.localScale = scale;
 
                     if (btnType == 0)
                     {
@@ -170,16 +163,10 @@ public class DialogBtns : MonoBehaviour
             {
                 if (detected)
                 {
-                    {
-                        int _x = 1;
-                        int _y = 1;
-                        Vector3 tempVar3 = gameObject.transform.localScale;
-                        tempVar3.x = _x;
-                        gameObject.transform.localScale = tempVar3;
-                        Vector3 tempVar4 = gameObject.transform.localScale;
-                        tempVar4.y = _y;
-                        gameObject.transform.localScale = tempVar4;
-                    }
+                    Vector3 scale = gameObject.transform.localScale;
+                    scale.x = 1;
+                    scale.y = 1;
+                    gameObject.transform.localScale = scale;
                     detected = false;
                 }
             }
