@@ -34,7 +34,7 @@ public class CustomerTests : Scene
     int Waiting => customers.Count(c => c.activeSelf);
 
     [Fact]
-    public void J8_CustomersComeEverySixSecondsOrderUnlockedItemsAndLeaveAfterSixtySeconds()
+    public void CustomersComeEverySixSecondsOrderUnlockedItemsAndLeaveAfterSixtySeconds()
     {
         Counters(true);
         Frames(2);
@@ -91,7 +91,7 @@ public class CustomerTests : Scene
     }
 
     [Fact]
-    public void J11_DessertOnAnOccupiedCounterAddsAStarAndGivesBackPatience()
+    public void DessertOnAnOccupiedCounterAddsAStarAndGivesBackPatience()
     {
         Counters(false);
         GameObject dessert = Dessert();

@@ -33,7 +33,7 @@ public class DayEndTests : Scene
     }
 
     [Fact]
-    public void J14_DayEndsAfter180SecondsAndKeepsTheBestScoreOfTheDayPlayed()
+    public void DayEndsAfter180SecondsAndKeepsTheBestScoreOfTheDayPlayed()
     {
         AppController.Levels = 2;
         AppController.SelectedLevels = 1;

@@ -22,7 +22,7 @@ public class LevelStartTests : Scene
     }
 
     [Fact]
-    public void J7_LevelOneRefillsStockSetsTheTargetAndRunsTheTutorial()
+    public void LevelOneRefillsStockSetsTheTargetAndRunsTheTutorial()
     {
         Host.Basics();
         Host.Add<GamePlaySound>(Host.Make("SoundObject"));

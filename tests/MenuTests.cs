@@ -27,7 +27,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J2_MenuRestoresProgressPlaysOpensTheStoreAndRates()
+    public void MenuRestoresProgressPlaysOpensTheStoreAndRates()
     {
         foreach (string item in new[] { "AutoCoinMachine", "Telephone2", "Tab4", "chair3", "Chocolate", "desert" })
             PlayerPrefs.SetString(item, "p");
@@ -72,7 +72,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J3_TogglesSwitchSoundAndMusicAndGameplayMusicStartsOnceUntilTheMenu()
+    public void TogglesSwitchSoundAndMusicAndGameplayMusicStartsOnceUntilTheMenu()
     {
         Menu();
         Assert.True(MainMenuSound.SoundSource.isPlaying);
@@ -142,7 +142,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J4_RatedGameOpensTheStoreOnceAndHidesTheRateButton()
+    public void RatedGameOpensTheStoreOnceAndHidesTheRateButton()
     {
         GameObject popup = Host.Make("RatePop", active: false), rate = Host.Make("Rate");
         RateUsEvents ask = Host.Add<RateUsEvents>(Host.Make("Ask"), r => { r.Type = 2; r.RatePop = popup; });
@@ -163,7 +163,7 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void J5_LockedDaysShowOffUnlockedShowBestScoresAndATappedDayStarts()
+    public void LockedDaysShowOffUnlockedShowBestScoresAndATappedDayStarts()
     {
         Host.Basics();
         AppController.Levels = 2;

@@ -35,7 +35,7 @@ public class OrderTests : Scene
     }
 
     [Fact]
-    public void J9_TappedIngredientsFillSlotsAndMakePicksTheSortedRecipeAfterThreeSeconds()
+    public void TappedIngredientsFillSlotsAndMakePicksTheSortedRecipeAfterThreeSeconds()
     {
         Start();
         Host.Tap(Round.ConeX, Round.ButtonY);
@@ -92,7 +92,7 @@ public class OrderTests : Scene
     }
 
     [Fact]
-    public void J10_ServedOrderRecordsStarsTheCustomerEatsAndTheCoinPays()
+    public void ServedOrderRecordsStarsTheCustomerEatsAndTheCoinPays()
     {
         Start();
         Serve();

@@ -4,7 +4,7 @@ using Xunit;
 public class PauseTests : Scene
 {
     [Fact]
-    public void J13_PauseResumeRetryAndHome()
+    public void PauseResumeRetryAndHome()
     {
         Host.Basics();
         Application.loadedLevel = 2;

@@ -4,7 +4,7 @@ using Xunit;
 public class RecipeAndQuitTests : Scene
 {
     [Fact]
-    public void J15_RecipeBookShowsTheNextPageAndHidesTheLast()
+    public void RecipeBookShowsTheNextPageAndHidesTheLast()
     {
         Host.Basics();
         GameObject first = Host.Make("Page1"), second = Host.Make("Page2", active: false), third = Host.Make("Page3", active: false);
@@ -29,7 +29,7 @@ public class RecipeAndQuitTests : Scene
     }
 
     [Fact]
-    public void J16_TwoEscapesWithinOneSecondQuitAndOneDoesNot()
+    public void TwoEscapesWithinOneSecondQuitAndOneDoesNot()
     {
         Host.Add<MobileExit>(Host.Make("Exit"));
         Escape(0.5f);

@@ -27,7 +27,7 @@ public class ServiceTests : Scene
     }
 
     [Fact]
-    public void J17_UnpaidMarketGrantsNothingAndAPaidCoinPackAddsItsCoins()
+    public void UnpaidMarketGrantsNothingAndAPaidCoinPackAddsItsCoins()
     {
         Splash(false);
         Menu();
@@ -81,7 +81,7 @@ public class ServiceTests : Scene
     }
 
     [Fact]
-    public void J18_WithoutNoAdsTheBannerInterstitialChartboostAndVideoShow()
+    public void WithoutNoAdsTheBannerInterstitialChartboostAndVideoShow()
     {
         Splash(false);
         Menu();
@@ -137,7 +137,7 @@ public class ServiceTests : Scene
     }
 
     [Fact]
-    public void J19_ScreenIsLoggedTapjoyIsAskedAndTheCameraIs16By9()
+    public void ScreenIsLoggedTapjoyIsAskedAndTheCameraIs16By9()
     {
         Host.Basics();
         Host.Add<GAScreenLog>(Host.Make("Analytics"), g => g.screenName = "MainMenu");

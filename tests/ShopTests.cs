@@ -14,7 +14,7 @@ public class ShopTests : Scene
     }
 
     [Fact]
-    public void J6_PurchaseChargesThePriceOrShowsLessCoinsAndOwnedTiersShow()
+    public void PurchaseChargesThePriceOrShowsLessCoinsAndOwnedTiersShow()
     {
         Host.Basics();
         popup = Host.Make("ShopPopup");

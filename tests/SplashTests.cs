@@ -4,7 +4,7 @@ using Xunit;
 public class SplashTests : Scene
 {
     [Fact]
-    public void J1_SplashLoadsTheMenuAfterSixSecondsAndNotBefore()
+    public void SplashLoadsTheMenuAfterSixSecondsAndNotBefore()
     {
         Host.Add<loading>(Host.Make("Splash"));
         for (int i = 0; i < 5; i++)

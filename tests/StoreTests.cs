@@ -5,7 +5,7 @@ using Xunit;
 public class StoreTests : Scene
 {
     [Fact]
-    public void J12_RestockAddsTenAndChargesItsPriceAndTheTextsFollow()
+    public void RestockAddsTenAndChargesItsPriceAndTheTextsFollow()
     {
         Host.Basics();
         AppController.Coins = AppController.TotalCoins = 100;
